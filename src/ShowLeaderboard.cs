@@ -3,10 +3,11 @@ using UnityEngine;
 public class ShowLeaderboard : MonoBehaviour
 {
 	/// <summary>
-	/// The body is empty, so calling it has no effect.
+	/// Calls Unity's built-in Social API directly, not the current SocialGamingProvider.
 	/// </summary>
 	public void Show()
 	{
+		Social.ShowLeaderboardUI();
 	}
 
 }

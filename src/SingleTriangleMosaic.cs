@@ -110,18 +110,17 @@ public class SingleTriangleMosaic : MonoBehaviour
 						uvs[curVert + 5] = uvs[curVert + 3];
 					}
 
+					// Each cell's colours go on its own six vertices before curVert moves on.
+					colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 1] = colors[curVert + 0];
+					colors[curVert + 2] = colors[curVert + 0];
+				
+					colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 4] = colors[curVert + 3];
+					colors[curVert + 5] = colors[curVert + 3];
+
 					curVert += 6;
 				}
-				
-				// Colours are written after curVert has moved on, so they land on the next cell's
-				// slots.
-				colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
-				colors[curVert + 1] = colors[curVert + 0];
-				colors[curVert + 2] = colors[curVert + 0];
-				
-				colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
-				colors[curVert + 4] = colors[curVert + 3];
-				colors[curVert + 5] = colors[curVert + 3];
 			}
 			
 
@@ -147,14 +146,14 @@ public class SingleTriangleMosaic : MonoBehaviour
 			
 			//updateColors
 			
-			Color32[] colors = new Color32[720];
+			Color32[] colors = new Color32[_meshFilter.mesh.vertexCount];
 
 			int curCol = 0;
 		
-			// 11*10 cells * 6 = 660 colours are filled in the 720-entry array.
-			for (int j = 0; j < 11; j++)
+			// 39*39 cells * 6 = 9126 colours are filled in an array of the mesh's size.
+			for (int j = 0; j < 39; j++)
 			{
-				for (int i = 0; i < 10; i++)
+				for (int i = 0; i < 39; i++)
 				{
 					colors[curCol + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
 					colors[curCol + 1] = colors[curCol + 0];

@@ -134,16 +134,17 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 						uvs[curVert + 5] = uvs[curVert + 3];
 					}
 
+					// Each cell's colours go on its own six vertices before curVert moves on.
+					colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 1] = colors[curVert + 0];
+					colors[curVert + 2] = colors[curVert + 0];
+				
+					colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 4] = colors[curVert + 3];
+					colors[curVert + 5] = colors[curVert + 3];
+
 					curVert += 6;
 				}
-				
-				colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
-				colors[curVert + 1] = colors[curVert + 0];
-				colors[curVert + 2] = colors[curVert + 0];
-				
-				colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
-				colors[curVert + 4] = colors[curVert + 3];
-				colors[curVert + 5] = colors[curVert + 3];
 			}
 			
 

@@ -9,12 +9,12 @@ using System.Collections.Generic;
 public class SortedDuplicateComparer<T> : IComparer<T> where T:System.IComparable
 {
     /// <summary>
-    /// Never returns 0, so equal items both stay in a sorted collection as separate entries; only a
-    /// CompareTo result of exactly 1 counts as greater.
+    /// Never returns 0, so equal items both stay in a sorted collection as separate entries; any
+    /// positive CompareTo result counts as greater.
     /// </summary>
     int IComparer<T>.Compare(T x, T y)
     {
-        if (x.CompareTo(y) == 1)
+        if (x.CompareTo(y) > 0)
         {
             return 1;
         }

@@ -4,6 +4,7 @@
 // comes on a later Engine step, handed back by the Update of an object that Init creates.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Reign
@@ -90,7 +91,7 @@ namespace Reign
 
 		public static void Authenticate(AuthenticateCallbackMethod callback)
 		{
-			Debug.Log("Reign: signed in a local player");
+			Log("signed in a local player");
 			Later(() => callback(true, null));
 		}
 
@@ -104,7 +105,7 @@ namespace Reign
 			{
 				_bestScores[l.ID] = score;
 			}
-			Debug.Log("Reign: score " + score + " for " + leaderboardID + (error == null ? " reported" : " failed: " + error));
+			Log("score " + score + " for " + leaderboardID + (error == null ? " reported" : " failed: " + error));
 			Later(() => callback(error == null, error));
 		}
 
@@ -113,7 +114,7 @@ namespace Reign
 			AchievementDesc a = Array.Find(_desc.AchievementDescs, d => d.ID == achievementID);
 			string error = a == null ? "no achievement has the ID " + achievementID : null;
 			if (a != null) _percents[a.ID] = percentComplete;
-			Debug.Log("Reign: achievement " + achievementID + " at " + percentComplete + "%" + (error == null ? " reported" : " failed: " + error));
+			Log("achievement " + achievementID + " at " + percentComplete + "%" + (error == null ? " reported" : " failed: " + error));
 			Later(() => callback(error == null, error));
 		}
 
@@ -122,14 +123,14 @@ namespace Reign
 			LeaderboardDesc l = Array.Find(_desc.LeaderboardDescs, d => d.ID == leaderboardID);
 			string error = l == null ? "no leaderboard has the ID " + leaderboardID : null;
 			int best;
-			if (l == null) Debug.Log("Reign: scores page failed: " + error);
-			else Debug.Log("Reign: scores page " + l.Name + ", best score " + (_bestScores.TryGetValue(l.ID, out best) ? best.ToString() : "none"));
+			if (l == null) Log("scores page failed: " + error);
+			else Log("scores page " + l.Name + ", best score " + (_bestScores.TryGetValue(l.ID, out best) ? best.ToString() : "none"));
 			Later(() => callback(error == null, error));
 		}
 
 		public static void ShowNativeAchievementsPage(ShowNativeViewDoneCallbackMethod callback)
 		{
-			Debug.Log("Reign: achievements page");
+			Log("achievements page");
 			foreach (AchievementDesc a in _desc.AchievementDescs)
 			{
 				float percent;
@@ -137,6 +138,11 @@ namespace Reign
 				Debug.Log("  " + a.Name + ": " + percent + "%");
 			}
 			Later(() => callback(true, null));
+		}
+
+		private static void Log(string line)
+		{
+			Debug.Log("Reign at " + Time.time.ToString("F2", CultureInfo.InvariantCulture) + " s: " + line);
 		}
 
 		private static void Later(Action answer)

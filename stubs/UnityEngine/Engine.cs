@@ -27,7 +27,8 @@ namespace UnityEngine
 				Call(b, "Start");
 			}
 
-			var due = _invokes.Where(i => i.time <= Time.time).OrderBy(i => i.time).ToArray();
+			// Due once its time is reached, give or take the rounding of float steps.
+			var due = _invokes.Where(i => i.time <= Time.time + 1e-5f).OrderBy(i => i.time).ToArray();
 			foreach (var i in due)
 			{
 				_invokes.Remove(i);

@@ -97,8 +97,8 @@ namespace Reign
 
 		public static void ReportScore(string leaderboardID, int score, ReportScoreCallbackMethod callback)
 		{
-			LeaderboardDesc l = Array.Find(_desc.LeaderboardDescs, d => d.ID == leaderboardID);
-			string error = l == null ? "no leaderboard has the ID " + leaderboardID : null;
+			string error;
+			LeaderboardDesc l = FindLeaderboard(leaderboardID, out error);
 			int best;
 			// The best score is the lowest on an ascending leaderboard, the highest on a descending one.
 			if (l != null && (!_bestScores.TryGetValue(l.ID, out best) || (l.SortOrder == LeaderboardSortOrders.Ascending ? score < best : score > best)))
@@ -120,8 +120,8 @@ namespace Reign
 
 		public static void ShowNativeScoresPage(string leaderboardID, ShowNativeViewDoneCallbackMethod callback)
 		{
-			LeaderboardDesc l = Array.Find(_desc.LeaderboardDescs, d => d.ID == leaderboardID);
-			string error = l == null ? "no leaderboard has the ID " + leaderboardID : null;
+			string error;
+			LeaderboardDesc l = FindLeaderboard(leaderboardID, out error);
 			int best;
 			if (l == null) Log("scores page failed: " + error);
 			else Log("scores page " + l.Name + ", best score " + (_bestScores.TryGetValue(l.ID, out best) ? best.ToString() : "none"));
@@ -138,6 +138,13 @@ namespace Reign
 				Debug.Log("  " + a.Name + ": " + percent + "%");
 			}
 			Later(() => callback(true, null));
+		}
+
+		private static LeaderboardDesc FindLeaderboard(string leaderboardID, out string error)
+		{
+			LeaderboardDesc l = Array.Find(_desc.LeaderboardDescs, d => d.ID == leaderboardID);
+			error = l == null ? "no leaderboard has the ID " + leaderboardID : null;
+			return l;
 		}
 
 		private static void Log(string line)

@@ -88,11 +88,13 @@ public class VerticalBar : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Relies on Start having cached the components; calling it before Start runs would dereference
-	/// null.
+	/// The editor also sends Reset when the component is added, before Start and with Bar unset;
+	/// then only Level is set.
 	/// </summary>
 	public void Reset(){
 		Level = 0;
+		if (Bar == null) return;
+		Start();
 		LoadLevel(0);
 	}
 }

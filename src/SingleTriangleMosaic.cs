@@ -40,7 +40,7 @@ public class SingleTriangleMosaic : MonoBehaviour
 		
 		for (int j = 0; j < 40; j++)
 		{
-			curY = (float)j;
+			curY = j;
 
 			//first row, zero offset on x, 0.5 offset for second etc
 			if (j % 2 == 0)
@@ -58,13 +58,13 @@ public class SingleTriangleMosaic : MonoBehaviour
 				{
 					if (j % 2 == 0)
 					{
-						verts[curVert] = new Vector3((float)i, curY, 0);
-						verts[curVert + 1] = new Vector3((float)i - 0.5f, curY + 1, 0);
-						verts[curVert + 2] = new Vector3((float)i + 0.5f, curY + 1, 0);
+						verts[curVert] = new Vector3(i, curY, 0);
+						verts[curVert + 1] = new Vector3(i - 0.5f, curY + 1, 0);
+						verts[curVert + 2] = new Vector3(i + 0.5f, curY + 1, 0);
 
-						verts[curVert + 3] = new Vector3((float)i, curY, 0);
-						verts[curVert + 4] = new Vector3((float)i + 0.5f, curY + 1, 0);
-						verts[curVert + 5] = new Vector3((float)i + 1, curY, 0);
+						verts[curVert + 3] = new Vector3(i, curY, 0);
+						verts[curVert + 4] = new Vector3(i + 0.5f, curY + 1, 0);
+						verts[curVert + 5] = new Vector3(i + 1, curY, 0);
 
 						indices[curVert] = curVert;
 						indices[curVert + 1] = curVert + 1;
@@ -75,24 +75,24 @@ public class SingleTriangleMosaic : MonoBehaviour
 						
 						// All three corners of a triangle share one UV, so each triangle samples a
 						// single texel. For example, i=10, j=5 gives (0.1, 0.05).
-						uvs[curVert] = new Vector2((float)i / 100f, (float)j / 100f);
+						uvs[curVert] = new Vector2(i / 100f, j / 100f);
 						uvs[curVert + 1] = uvs[curVert];
 						uvs[curVert + 2] = uvs[curVert];
 					
-						uvs[curVert + 3] = new Vector2(((float)i + 0.5f) / 100f, (float)j / 100f);
+						uvs[curVert + 3] = new Vector2((i + 0.5f) / 100f, j / 100f);
 						uvs[curVert + 4] = uvs[curVert + 3];
 						uvs[curVert + 5] = uvs[curVert + 3];
 						
 					}
 					else
 					{
-						verts[curVert] = new Vector3((float)i - 0.5f, curY, 0);
-						verts[curVert + 1] = new Vector3((float)i, curY + 1, 0);
-						verts[curVert + 2] = new Vector3((float)i + 0.5f, curY, 0);
+						verts[curVert] = new Vector3(i - 0.5f, curY, 0);
+						verts[curVert + 1] = new Vector3(i, curY + 1, 0);
+						verts[curVert + 2] = new Vector3(i + 0.5f, curY, 0);
 
-						verts[curVert + 3] = new Vector3((float)i + 0.5f, curY, 0);
-						verts[curVert + 4] = new Vector3((float)i, curY + 1, 0);
-						verts[curVert + 5] = new Vector3((float)i + 1, curY + 1, 0);
+						verts[curVert + 3] = new Vector3(i + 0.5f, curY, 0);
+						verts[curVert + 4] = new Vector3(i, curY + 1, 0);
+						verts[curVert + 5] = new Vector3(i + 1, curY + 1, 0);
 
 						indices[curVert] = curVert;
 						indices[curVert + 1] = curVert + 1;
@@ -101,21 +101,21 @@ public class SingleTriangleMosaic : MonoBehaviour
 						indices[curVert + 4] = curVert + 4;
 						indices[curVert + 5] = curVert + 5;
 
-						uvs[curVert] = new Vector2((float)i / 100f, (float)j / 100f);
+						uvs[curVert] = new Vector2(i / 100f, j / 100f);
 						uvs[curVert + 1] = uvs[curVert];
 						uvs[curVert + 2] = uvs[curVert];
 					
-						uvs[curVert + 3] = new Vector2(((float)i + 0.5f) / 100f, (float)j / 100f);
+						uvs[curVert + 3] = new Vector2((i + 0.5f) / 100f, j / 100f);
 						uvs[curVert + 4] = uvs[curVert + 3];
 						uvs[curVert + 5] = uvs[curVert + 3];
 					}
 
 					// Each cell's colours go on its own six vertices before curVert moves on.
-					colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[curVert + 1] = colors[curVert + 0];
 					colors[curVert + 2] = colors[curVert + 0];
 				
-					colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[curVert + 4] = colors[curVert + 3];
 					colors[curVert + 5] = colors[curVert + 3];
 
@@ -155,11 +155,11 @@ public class SingleTriangleMosaic : MonoBehaviour
 			{
 				for (int i = 0; i < 39; i++)
 				{
-					colors[curCol + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curCol + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[curCol + 1] = colors[curCol + 0];
 					colors[curCol + 2] = colors[curCol + 0];
 					
-					colors[curCol + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curCol + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[curCol + 4] = colors[curCol + 3];
 					colors[curCol + 5] = colors[curCol + 3];
 

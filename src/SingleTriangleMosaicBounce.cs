@@ -64,7 +64,7 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 		
 		for (int j = 0; j < 40; j++)
 		{
-			curY = (float)j;
+			curY = j;
 
 			//first row, zero offset on x, 0.5 offset for second etc
 			if (j % 2 == 0)
@@ -82,13 +82,13 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 				{
 					if (j % 2 == 0)
 					{
-						verts[curVert] = new Vector3((float)i, curY, 0);
-						verts[curVert + 1] = new Vector3((float)i - 0.5f, curY + 1, 0);
-						verts[curVert + 2] = new Vector3((float)i + 0.5f, curY + 1, 0);
+						verts[curVert] = new Vector3(i, curY, 0);
+						verts[curVert + 1] = new Vector3(i - 0.5f, curY + 1, 0);
+						verts[curVert + 2] = new Vector3(i + 0.5f, curY + 1, 0);
 
-						verts[curVert + 3] = new Vector3((float)i, curY, 0);
-						verts[curVert + 4] = new Vector3((float)i + 0.5f, curY + 1, 0);
-						verts[curVert + 5] = new Vector3((float)i + 1, curY, 0);
+						verts[curVert + 3] = new Vector3(i, curY, 0);
+						verts[curVert + 4] = new Vector3(i + 0.5f, curY + 1, 0);
+						verts[curVert + 5] = new Vector3(i + 1, curY, 0);
 
 						indices[curVert] = curVert;
 						indices[curVert + 1] = curVert + 1;
@@ -99,24 +99,24 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 						
 						// 0.001953125 is 1/512, so each cell is one texel of a 512-wide texture.
 						// The second triangle sits 200 texels to the right.
-						uvs[curVert] = new Vector2((float)i * 0.001953125f, (float)j * 0.001953125f);
+						uvs[curVert] = new Vector2(i * 0.001953125f, j * 0.001953125f);
 						uvs[curVert + 1] = uvs[curVert];
 						uvs[curVert + 2] = uvs[curVert];
 					
-						uvs[curVert + 3] = new Vector2(((float)i + 200f) * 0.001953125f, (float)j * 0.001953125f);
+						uvs[curVert + 3] = new Vector2((i + 200f) * 0.001953125f, j * 0.001953125f);
 						uvs[curVert + 4] = uvs[curVert + 3];
 						uvs[curVert + 5] = uvs[curVert + 3];
 						
 					}
 					else
 					{
-						verts[curVert] = new Vector3((float)i - 0.5f, curY, 0);
-						verts[curVert + 1] = new Vector3((float)i, curY + 1, 0);
-						verts[curVert + 2] = new Vector3((float)i + 0.5f, curY, 0);
+						verts[curVert] = new Vector3(i - 0.5f, curY, 0);
+						verts[curVert + 1] = new Vector3(i, curY + 1, 0);
+						verts[curVert + 2] = new Vector3(i + 0.5f, curY, 0);
 
-						verts[curVert + 3] = new Vector3((float)i + 0.5f, curY, 0);
-						verts[curVert + 4] = new Vector3((float)i, curY + 1, 0);
-						verts[curVert + 5] = new Vector3((float)i + 1, curY + 1, 0);
+						verts[curVert + 3] = new Vector3(i + 0.5f, curY, 0);
+						verts[curVert + 4] = new Vector3(i, curY + 1, 0);
+						verts[curVert + 5] = new Vector3(i + 1, curY + 1, 0);
 
 						indices[curVert] = curVert;
 						indices[curVert + 1] = curVert + 1;
@@ -125,21 +125,21 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 						indices[curVert + 4] = curVert + 4;
 						indices[curVert + 5] = curVert + 5;
 
-						uvs[curVert] = new Vector2((float)i * 0.001953125f, (float)j * 0.001953125f);
+						uvs[curVert] = new Vector2(i * 0.001953125f, j * 0.001953125f);
 						uvs[curVert + 1] = uvs[curVert];
 						uvs[curVert + 2] = uvs[curVert];
 					
-						uvs[curVert + 3] = new Vector2(((float)i + 200f) * 0.001953125f, (float)j * 0.001953125f);
+						uvs[curVert + 3] = new Vector2((i + 200f) * 0.001953125f, j * 0.001953125f);
 						uvs[curVert + 4] = uvs[curVert + 3];
 						uvs[curVert + 5] = uvs[curVert + 3];
 					}
 
 					// Each cell's colours go on its own six vertices before curVert moves on.
-					colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 0] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[curVert + 1] = colors[curVert + 0];
 					colors[curVert + 2] = colors[curVert + 0];
 				
-					colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[curVert + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[curVert + 4] = colors[curVert + 3];
 					colors[curVert + 5] = colors[curVert + 3];
 

@@ -41,7 +41,7 @@ public class SplineFromGameObjects : MonoBehaviour
 		
 		for (int i = 0; i < SplinePoints.Length; i++)
 		{
-			Gizmos.DrawSphere((Vector3)SplinePoints[i], 200);
+			Gizmos.DrawSphere(SplinePoints[i], 200);
 		}
 		
 		//draw the actual spline
